@@ -29,13 +29,13 @@ todosBotonesFuera();
 
 Equipos newLiga = new Equipos(0);
 indexTeam = PlayerPrefs.GetInt("indexTeam", -1);
-      if (indexTeam==-1){
-    int myColor1 = PlayerPrefs.GetInt("Color1", 0);
-       int myColor2 = PlayerPrefs.GetInt("Color2", 0);
-       int myColor3 = PlayerPrefs.GetInt("Color3", 0);
-       int myStyle = PlayerPrefs.GetInt("EstiloCamiseta", 0);
+    // The defaults are the kit the designer shows before any change.
+    int myColor1 = PlayerPrefs.GetInt("Color1", 2);
+       int myColor2 = PlayerPrefs.GetInt("Color2", 3);
+       int myColor3 = PlayerPrefs.GetInt("Color3", 1);
+       int myStyle = PlayerPrefs.GetInt("EstiloCamiseta", 1);
 myClub =  new MyClub(myColor1,myColor2,myColor3,myStyle,teamNameFirstPress,tipoEstadioNewTeam,true,false);
-}else{
+      if (indexTeam!=-1){
   // Clamps the saved index to the 20 league clubs, 0 to 19.
   if (indexTeam<0 || indexTeam>19){indexTeam=0;}
 newLiga = new Equipos(indexTeam);
@@ -72,8 +72,7 @@ break;
 case 0:
 sourceSound.PlayOneShot(clickStart,1.0f);
 // A sacking score of 99 or more ends the career. The saved club is reset to defaults and the main
-// menu is loaded. SceneManager.LoadScene switches scenes at the end of the frame, so the rest of
-// this case still runs.
+// menu is loaded, and the rest of this case is skipped so nothing writes the old club back.
 if (semanasEnAvisoDespido>=99){
 sourceSound.PlayOneShot(avisoDes,1.0f);
  PlayerPrefs.SetInt("partidaEmpezada", 0);
@@ -84,8 +83,10 @@ PlayerPrefs.SetInt("Color3",1);
 PlayerPrefs.SetInt("EstiloCamiseta",1);
 PlayerPrefs.SetString("NombreTeam","NEW");
 PlayerPrefs.SetInt("EstadioTipo",0);
+PlayerPrefs.SetInt("indexTeam",-1);
 
 SceneManager.LoadScene("MainMenu");
+break;
 
 }
 todosPanelesFuera();
@@ -99,13 +100,13 @@ if (finalTemporada)
         myClub.Season = myClub.Season + 1;
 
         finalTemporada = false;
-        myClub.EnCopa = true;
         clubLevel = 0;
         // The later checks overwrite clubLevel, so a top-four league finish (level 2) outranks a
-        // cup win (level 1) even when both happen.
-        if (semanaCopa == 9) { clubLevel = 1; myClub.EnEuro = true;sourceSound.PlayOneShot(sonidoVictoriaGrande,0.5f);}
+        // cup win (level 1) even when both happen. A lost final leaves EnCopa false.
+        if (semanaCopa == 9 && myClub.EnCopa) { clubLevel = 1; myClub.EnEuro = true;sourceSound.PlayOneShot(sonidoVictoriaGrande,0.5f);}
         if (myLiga.PosicionUsuario < 4) { clubLevel = 2; myClub.EnEuro = true;sourceSound.PlayOneShot(sonidoVictoriaGrande,1.0f);}
         if (myLiga.PosicionUsuario >= 4 && myLiga.PosicionUsuario <= 6 ) { clubLevel = 1; myClub.EnEuro = true;sourceSound.PlayOneShot(sonidoGolFavorLargo,1.0f);}
+        myClub.EnCopa = true;
 
         semanaActual = 0;
         semanaCopa = 0;
@@ -477,7 +478,7 @@ if (Mathf.Abs(myLiga.dameTipoPartido(semanaActual,myClub.EnCopa,myClub.EnEuro))=
           myClub.VariacionLevelAficion = myClub.VariacionLevelAficion - 4 - clubLevel*2;
         }
     }
-
+  }
 
  // ganar copa ************** STANDARD ************
       if (Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro))==4) {
@@ -498,7 +499,6 @@ if (Mathf.Abs(myLiga.dameTipoPartido(semanaActual,myClub.EnCopa,myClub.EnEuro))=
       // The float cast truncates: 11 weeks * 4.5 = 49.5 gives 49.
       if (myClub.EnCopa && semanaEuro >= 6) { myClub.LevelCopa = (int)Mathf.Abs(((float)(semanaCopa + semanaEuro) * 4.5f)); }
     }
-  }
 }
 
 // A PARTIR DE AQUI EL RESTO DE EUROPA
@@ -608,7 +608,7 @@ if (clubLevel >= 1) {
   // The season is over. The next click on state 0 takes the season-end branch that builds the new
   // fixtures.
   if (semanaActual >= semanas) {finalTemporada = true;
-    if (semanaCopa==9) {clubLevel=1;}
+    if (semanaCopa==9 && myClub.EnCopa) {clubLevel=1;equiposEuro= new int[13];}
     if (myLiga.PosicionUsuario <= 4) {clubLevel = 2; // equipo avanza a Champions DIRECTO (en Europa pasa de Liguilla)
       myClub.VariacionLevelEURO = myClub.VariacionLevelEURO + 2;}
       if (myLiga.PosicionUsuario == 0) {

@@ -144,8 +144,9 @@ public partial class GameControl : MonoBehaviour {
 	}
 	public void clickTeam(){
 		if (estadoBase == 0) {
-			// Squad is sorted before window 12 opens.
+			// Squad is sorted before window 12 opens; after a sale the kept index can be past the end.
 			myClub.ordenaJugadores ();
+			if (jugadorMostrando >= myClub.NumPlayers) jugadorMostrando = 0;
 			todosPanelesFuera ();
 			todosBotonesFuera ();
 			nuevaVentana (12);

@@ -215,7 +215,7 @@ public partial class GameControl	: MonoBehaviour
 				if(this.myClub.EnEuro==false)
 				{
 					if(Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual))==2 
-						|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual))==2 
+						|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual))==3 
 						|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual))==8 
 						|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual))==9 
 						|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual))==5 
@@ -1444,8 +1444,9 @@ public partial class GameControl	: MonoBehaviour
 						partidoUnico = false;
 						this.partido = new Partido(casaPartido,copaPartido,partidoUnico,this.valorNivelTitulares,this.valorEnergyTitulares,this.cambiosPreMatch);
 					}
-					if(Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual,myClub.EnCopa,myClub.EnEuro))==2 
-					|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual,myClub.EnCopa,myClub.EnEuro))==3 && this.semanaEuro%2==0)
+					// European return legs are the odd indices, as in the cup.
+					if((Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual,myClub.EnCopa,myClub.EnEuro))==2 
+					|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual,myClub.EnCopa,myClub.EnEuro))==3) && this.semanaEuro%2==1)
 					{
 						partidoUnico = true;
 						this.partido = new Partido(casaPartido,copaPartido,partidoUnico,this.valorNivelTitulares,this.valorEnergyTitulares,this.cambiosPreMatch,myLiga.ResultadoIdaEuro,myLiga.ResultadoIdaEuroRival);

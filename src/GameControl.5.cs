@@ -450,12 +450,11 @@ public partial class GameControl : MonoBehaviour {
 
 		dibujaPlayer (posibleFichaje, false);
 
-		// This adds the price to the pending money change. planteaVariacionNiveles then presents
-		// the change to the player.
+		// This adds the price, a negative money change, to the pending money change.
+		// planteaVariacionNiveles then presents the change to the player.
 		myClub.VariacionLevelEURO += posibleFichaje.Precio;
-		// The fan-mood change is -Precio plus Range(0,-Precio). For a positive price the range
-		// bounds are reversed, so it yields a value between -Precio and 0. Example: with Precio 10
-		// the total change is between -20 and -10.
+		// The fan-mood change is -Precio plus Range(0,-Precio): the fans welcome a signing. Example:
+		// with Precio -10 the total change is between 10 and 19.
 		myClub.VariacionLevelAficion += -posibleFichaje.Precio+UnityEngine.Random.Range(0,-posibleFichaje.Precio);
 		planteaVariacionNiveles ();
 

@@ -162,6 +162,7 @@ public partial class GameControl : MonoBehaviour {
 		canvasNegro.enabled=false;
 		todosPanelesFuera();
 		todosBotonesFuera();
+		myTextScrollLateral=GameObject.Find("TextScrollLateral").GetComponent<Text>();
 		
 		int hayPartidaGuardada=PlayerPrefs.GetInt("partidaEmpezada", 0);
 		// A stored 0, or no key at all, starts a new career in state -1; otherwise the saved
@@ -175,7 +176,6 @@ public partial class GameControl : MonoBehaviour {
 			nuevaVentana(0);
 			actualizaCanvasNiveles();
 		}
-		myTextScrollLateral=GameObject.Find("TextScrollLateral").GetComponent<Text>();
 	}
 	
 	void Update () {

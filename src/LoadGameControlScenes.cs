@@ -47,6 +47,7 @@ public class LoadGameControlScenes : MonoBehaviour {
 		PlayerPrefs.SetInt ("EstiloCamiseta", 1);
 		PlayerPrefs.SetString ("NombreTeam","NEW");
 		PlayerPrefs.SetInt ("EstadioTipo", 0);
+		PlayerPrefs.SetInt ("indexTeam", -1);
 	}
 	public void clicaCambiaLenguaje()
 	{

@@ -482,10 +482,17 @@ public class Partido {
         if (minuto >= 90 && estadoPartido == 3) {
             minuto = minuto + randomGasto + 5;
             resultado += piensaTacticaMaquina(nivelM, levelAtt, levelDef, deffAtt, energy, myClub.teamName, nombreRival);
-            // Extra time ends at 120 only while the aggregate is level. Otherwise the clock keeps
-            // running.
-            if (minuto > 120 && (goles + golesIda) == (golesMachine + golesIdaMachine)) {
+            // Extra time ends at 120 whichever way it stands; a level aggregate is settled below.
+            if (minuto > 120) {
                 minuto = 120;
+                if ((goles + golesIda) != (golesMachine + golesIdaMachine)) {
+                    estadoPartido = 5;
+                    if (language == 0) {
+                        resultado +=  " END OF THE MATCH \n" + myClub.teamName + " " + goles + " - " + nombreRival + " " +	golesMachine;
+                    } else {
+                        resultado +=  " FINAL DEL PARTIDO \n" + myClub.teamName + " " + goles + " - " + nombreRival + " " +	golesMachine;
+                    }
+                }
                 if ((goles + golesIda) == (golesMachine + golesIdaMachine)) {
                     // Away goals: at home, the rival's goals tonight are its away goals and
                     // golesIda are the player's away goals from the first leg. The +1 given to the
@@ -498,30 +505,24 @@ public class Partido {
                                 resultado +=  " FINAL DEL PARTIDO \n" + myClub.teamName + " " + goles + " - " + nombreRival + " " +	golesMachine + " " + nombreRival + " GANA, MAS GOLES COMO VISITANTE\n";
                             }
                             estadoPartido = 5;
-                            goles = goles + golesIda;
-                            golesMachine = golesMachine + golesIdaMachine + 1;
+                            golesMachine = golesMachine + 1;
                         }
-                        if (golesMachine < golesIda) {
+                        else if (golesMachine < golesIda) {
                             if (language == 0) {
                                 resultado +=  " END OF THE MATCH \n" + myClub.teamName + " " + goles + " - " + nombreRival + " " +	golesMachine + " " + nombreRival + " YOU WIN FOR MORE GOALS AS VISITOR\n";
                             } else {
                                 resultado +=  " FINAL DEL PARTIDO \n" + myClub.teamName + " " + goles + " - " + nombreRival + " " +	golesMachine + " " + nombreRival + " GANAS POR MAS GOLES COMO VISITANTE\n";
                             }
                             estadoPartido = 5;
-                            goles = goles + golesIda + 1;
-                            golesMachine = golesMachine + golesIdaMachine;
+                            goles = goles + 1;
                         }
-                        if (golesMachine == golesIda) {
+                        else if (golesMachine == golesIda) {
                             estadoPartido = 5;
                             resultado += " PENALTYS\n";
-                            // Penalty shootout: the rival gets 2..7 and the player 0..1, and the
-                            // loop redraws on a tie.
-                            golesMachine = UnityEngine.Random.Range(2, 8);
-                            goles = UnityEngine.Random.Range(0, 2);
-                            while (golesMachine == goles) {
-                                golesMachine = UnityEngine.Random.Range(2, 8);
-                                goles = UnityEngine.Random.Range(0, 2);
-                            }
+                            // Penalty shootout: the rival scores 2..7 and the player 0..1, added to
+                            // the level score so the totals name the winner.
+                            golesMachine = golesMachine + UnityEngine.Random.Range(2, 8);
+                            goles = goles + UnityEngine.Random.Range(0, 2);
                         }
                     } else {
                         if (goles < golesIdaMachine) {
@@ -531,28 +532,22 @@ public class Partido {
                                 resultado +=  " FINAL DEL PARTIDO \n" + myClub.teamName + " " + goles + " - " + nombreRival + " " +	golesMachine + " " + nombreRival + " GANA, MAS GOLES COMO VISITANTE\n";
                             }
                             estadoPartido = 5;
-                            goles = goles + golesIda;
-                            golesMachine = golesMachine + golesIdaMachine + 1;
+                            golesMachine = golesMachine + 1;
                         }
-                        if (goles > golesIdaMachine) {
+                        else if (goles > golesIdaMachine) {
                             if (language == 0) {
                                 resultado +=  " END OF THE MATCH \n" + myClub.teamName + " " + goles + " - " + nombreRival + " " +	golesMachine + " " + nombreRival + " YOU WIN FOR MORE GOALS AS VISITOR\n";
                             } else {
                                 resultado +=  " FINAL DEL PARTIDO \n" + myClub.teamName + " " + goles + " - " + nombreRival + " " +	golesMachine + " " + nombreRival + " GANAS, MAS GOLES COMO VISITANTE\n";
                             }
                             estadoPartido = 5;
-                            goles = goles + golesIda + 1;
-                            golesMachine = golesMachine + golesIdaMachine;
+                            goles = goles + 1;
                         }
-                        if (goles == golesIdaMachine) {
+                        else if (goles == golesIdaMachine) {
                             estadoPartido = 5;
                             resultado += " PENALTYS\n";
-                            golesMachine = UnityEngine.Random.Range(2, 8);
-                            goles = UnityEngine.Random.Range(0, 2);
-                            while (golesMachine == goles) {
-                                golesMachine = UnityEngine.Random.Range(2, 8);
-                                goles = UnityEngine.Random.Range(0, 2);
-                            }
+                            golesMachine = golesMachine + UnityEngine.Random.Range(2, 8);
+                            goles = goles + UnityEngine.Random.Range(0, 2);
                         }
                     }
                 }
@@ -593,20 +588,18 @@ public class Partido {
                                     resultado +=  " FINAL DEL PARTIDO \n" + myClub.teamName + " " + goles + " - " + nombreRival + " " +	golesMachine + " " + nombreRival + " GANA, MAS GOLES COMO VISITANTE\n";
                                 }
                                 estadoPartido = 5;
-                                goles = goles + golesIda;
-                                golesMachine = golesMachine + golesIdaMachine + 1;
+                                golesMachine = golesMachine + 1;
                             }
-                            if (golesMachine < golesIda) {
+                            else if (golesMachine < golesIda) {
                                 if (language == 0) {
                                     resultado +=  " END OF THE MATCH \n" + myClub.teamName + " " + goles + " - " + nombreRival + " " +	golesMachine + " " + nombreRival + " YOU WIN FOR MORE GOALS AS VISITOR\n";
                                 } else {
                                     resultado +=  " FINAL DEL PARTIDO \n" + myClub.teamName + " " + goles + " - " + nombreRival + " " +	golesMachine + " " + nombreRival + " GANAS, MAS GOLES COMO VISITANTE\n";
                                 }
                                 estadoPartido = 5;
-                                goles = goles + golesIda + 1;
-                                golesMachine = golesMachine + golesIdaMachine;
+                                goles = goles + 1;
                             }
-                            if (golesMachine == golesIda) {
+                            else if (golesMachine == golesIda) {
                                 estadoPartido = 3;
                                 if (language == 0) {
                                     resultado += " DRAW! EXTRA TIME\n";
@@ -622,20 +615,18 @@ public class Partido {
                                     resultado +=  " FINAL DEL PARTIDO \n" + myClub.teamName + " " + goles + " - " + nombreRival + " " +	golesMachine + " " + nombreRival + " GANA, MAS GOLES COMO VISITANTE\n";
                                 }
                                 estadoPartido = 5;
-                                goles = goles + golesIda;
-                                golesMachine = golesMachine + golesIdaMachine + 1;
+                                golesMachine = golesMachine + 1;
                             }
-                            if (goles > golesIdaMachine) {
+                            else if (goles > golesIdaMachine) {
                                 if (language == 0) {
                                     resultado +=  " END OF THE MATCH \n" + myClub.teamName + " " + goles + " - " + nombreRival + " " +	golesMachine + " " + nombreRival + " YOU WIN FOR MORE GOALS AS VISITOR\n";
                                 } else {
                                     resultado +=  " FINAL DEL PARTIDO \n" + myClub.teamName + " " + goles + " - " + nombreRival + " " +	golesMachine + " " + nombreRival + " GANAS POR MAS GOLES COMO VISITANTE\n";
                                 }
                                 estadoPartido = 5;
-                                goles = goles + golesIda + 1;
-                                golesMachine = golesMachine + golesIdaMachine;
+                                goles = goles + 1;
                             }
-                            if (goles == golesIdaMachine) {
+                            else if (goles == golesIdaMachine) {
                                 estadoPartido = 3;
                                 if (language == 0) {
                                     resultado += " DRAW! EXTRA TIME\n";

@@ -374,6 +374,7 @@ public partial class GameControl : MonoBehaviour
 			PlayerPrefs.SetInt ("EstiloCamiseta", (int)1);
 			PlayerPrefs.SetString ("NombreTeam", "NEW");
 			PlayerPrefs.SetInt("EstadioTipo", (int)0);
+			PlayerPrefs.SetInt("indexTeam", -1);
 		}
 
 		Image image5 = GameObject.Find ("BlancoLiga").GetComponent<Image>();
@@ -391,9 +392,9 @@ public partial class GameControl : MonoBehaviour
 			cam.backgroundColor = new Color32 ((byte)90, (byte)159, (byte)255, (byte)255);
 		}
 		// The warning text is only built while EstadoPartido is 2, and the state is then set to 0,
-		// so it shows once per match.
+		// so it shows once per match; a career loaded at Start has no match yet.
 		if (myLiga.PosicionUsuario >= condicionesDespido && semanasEnAvisoDespido>=1) {
-			if (partido.EstadoPartido == 2) {
+			if (partido != null && partido.EstadoPartido == 2) {
 				partido.EstadoPartido = 0;
 				string textNegro = string.Empty;
 				if (myClub.LevelEURO < 20) {
