@@ -53,6 +53,12 @@ public abstract class GameTest
         typeof(GameControl).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Game, value);
     }
 
+    /// <summary>Opens window n of GameControl as its own handlers do.</summary>
+    protected void Open(int window)
+    {
+        typeof(GameControl).GetMethod("nuevaVentana", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Game, new object[] { window });
+    }
+
     /// <summary>A NEW career in the Game scene: Go on the new-team screen.</summary>
     protected void NewCareer()
     {
