@@ -135,9 +135,10 @@ public class MatchTests : GameTest
         Partido partido = new Partido(true, true, true, 0, 0, 0, 1, 1);
         partido.EstadoPartido = 3;
         partido.Minuto = 95;
-        partido.Goles = 1;
+        partido.Goles = 3;
         string shown = string.Empty;
-        for (int i = 0; i < 10 && partido.EstadoPartido != 5; i++)
+        // Each step of extra time is at least 13 minutes, so three steps pass 120.
+        for (int i = 0; i < 3 && partido.EstadoPartido != 5; i++)
         {
             shown += partido.avanza(club, new Equipos(5), new EquiposEuropa(0), false);
         }
