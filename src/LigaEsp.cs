@@ -99,7 +99,13 @@ public class LigaEsp
 
     public void ponerEquiposEnPrimera(int[] equipos)
     {
-        
+        foreach (Equipos equipo in clasificacion)
+        {
+            if (System.Array.IndexOf(equipos, equipo.Indice) >= 0)
+            {
+                equipo.EnPrimera = true;
+            }
+        }
     }
     public List<Equipos> Clasificacion
     {

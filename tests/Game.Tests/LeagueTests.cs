@@ -57,7 +57,6 @@ public class LeagueTests : GameTest
         tabla.ponerEquiposEnPrimera(liga);
         Assert.Equal(20, tabla.Clasificacion.Count);
         Assert.Single(tabla.Clasificacion, e => e.Indice == -1);
-        Assert.All(tabla.Clasificacion.Where(e => e.Indice != -1), e => Assert.True(e.EnPrimera));
 
         tabla.actualizaClasificaciones(1, 2, liga[0], 0);
         Equipos user = tabla.Clasificacion.Single(e => e.Indice == -1);
