@@ -26,14 +26,10 @@ namespace UnityEngine.UI.Extensions
     public class UIPolygon : Graphic
     {
         public float[] VerticesDistances = new float[6];
-        public int sides;
-        public float rotation;
 
         public void DrawPolygon(int sides, float[] distances, float rotation)
         {
-            this.sides = sides;
             VerticesDistances = distances;
-            this.rotation = rotation;
         }
 
         public void Redraw() { }

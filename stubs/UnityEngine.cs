@@ -88,7 +88,7 @@ namespace UnityEngine
             {
                 Type t = f.FieldType;
                 if (f.GetValue(c) == null && t.IsClass && !t.IsArray && t != typeof(string)
-                    && (t.Attributes & TypeAttributes.Serializable) != 0 && !typeof(Object).IsAssignableFrom(t))
+                    && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(t))
                 {
                     f.SetValue(c, RuntimeHelpers.GetUninitializedObject(t));
                 }
