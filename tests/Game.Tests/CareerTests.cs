@@ -114,14 +114,7 @@ public class CareerTests : GameTest
     [Fact]
     public void ACareerLoadedInTheWarningZoneStarts()
     {
-        NewCareer();
-        PlayWeek(false);
-        PlayerPrefs.SetInt("semanaActual", 8);
-        PlayerPrefs.SetInt("semanasEnAvisoDespido", 2);
-        PlayerPrefs.SetInt("posicionUsuario", 19);
-        PlayerPrefs.SetInt("LevelAficion", 50);
-
-        host.Load("Game");
+        SavedCareerInLastPlace(2);
         Assert.True(On("canvasCalendar"));
         Assert.Equal(3, State<int>("semanasEnAvisoDespido"));
     }

@@ -67,6 +67,30 @@ public abstract class GameTest
     }
 
     /// <summary>
+    /// A career saved after its first week, changed to week 8 in last place with the given count of
+    /// dismissal-warning weeks, and loaded again.
+    /// </summary>
+    protected void SavedCareerInLastPlace(int semanasEnAvisoDespido)
+    {
+        NewCareer();
+        PlayWeek(false);
+        PlayerPrefs.SetInt("semanaActual", 8);
+        PlayerPrefs.SetInt("semanasEnAvisoDespido", semanasEnAvisoDespido);
+        PlayerPrefs.SetInt("posicionUsuario", 19);
+        host.Load("Game");
+    }
+
+    /// <summary>A NEW career moved to European level clubLevel (1 or 2) at week 0.</summary>
+    protected void InEurope(int clubLevel)
+    {
+        NewCareer();
+        SetState("clubLevel", clubLevel);
+        SetState("myLiga", new LigaEsp(clubLevel, Game.equipos));
+        SetState("semanas", 60);
+        Game.equiposEuro = new EquiposEuropa(0).creaEuropa(clubLevel);
+    }
+
+    /// <summary>
     /// Plays one week as a person would: takes any offer, rests the first eleven every other week
     /// and clicks Go through the match until the week screen is back.
     /// </summary>

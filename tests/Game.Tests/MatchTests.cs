@@ -175,11 +175,7 @@ public class MatchTests : GameTest
     [Fact]
     public void EuropeanReturnLegsAreTwoLegTies()
     {
-        NewCareer();
-        SetState("clubLevel", 1);
-        SetState("myLiga", new LigaEsp(1, Game.equipos));
-        SetState("semanas", 60);
-        Game.equiposEuro = new EquiposEuropa(0).creaEuropa(1);
+        InEurope(1);
         Game.myClub.EnEuro = true;
         SetState("semanaActual", 24);
         SetState("semanaEuro", 6);

@@ -232,12 +232,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void ASackedCareerLoadsTheMainMenu()
     {
-        NewCareer();
-        PlayWeek(false);
-        PlayerPrefs.SetInt("semanaActual", 8);
-        PlayerPrefs.SetInt("semanasEnAvisoDespido", 100);
-        PlayerPrefs.SetInt("posicionUsuario", 19);
-        host.Load("Game");
+        SavedCareerInLastPlace(100);
         Assert.Equal("GAME OVER  -  YOU ARE FIRED  -  GAME OVER", Text("TextScrollLateral"));
 
         host.Click("GameControl.clickGo");
@@ -248,11 +243,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void WeeksOfALeftChampionsLeagueAreSkipped()
     {
-        NewCareer();
-        SetState("clubLevel", 2);
-        SetState("myLiga", new LigaEsp(2, Game.equipos));
-        SetState("semanas", 60);
-        Game.equiposEuro = new EquiposEuropa(0).creaEuropa(2);
+        InEurope(2);
         SetState("semanaActual", 24);
         SetState("vieneDePartido", false);
         Game.myClub.EnEuro = false;
