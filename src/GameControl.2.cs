@@ -310,15 +310,15 @@ if (partido.HuboRoja){
   // The club's energy is taken from element 1 of the returned array.
   int[] levelBest3 = myClub.dameLevel11BestJugando(cambiosPreMatch);
   myClub.Energy = levelBest3[1];
-// Looks at next week's fixture type to decide which rival, domestic or European, keeps this
+// Looks at this week's fixture type to decide which rival, domestic or European, keeps this
 // match's energy, tactics and strategy.
 if (myClub.EnEuro && (
-            Mathf.Abs(myLiga.dameTipoPartido(semanaActual+1, myClub.EnCopa, myClub.EnEuro)) == 2 ||
-            Mathf.Abs(myLiga.dameTipoPartido(semanaActual+1, myClub.EnCopa, myClub.EnEuro)) == 3 ||
-            Mathf.Abs(myLiga.dameTipoPartido(semanaActual+1, myClub.EnCopa, myClub.EnEuro)) == 5 ||
-            Mathf.Abs(myLiga.dameTipoPartido(semanaActual+1, myClub.EnCopa, myClub.EnEuro)) == 6 ||
-             Mathf.Abs(myLiga.dameTipoPartido(semanaActual+1, myClub.EnCopa, myClub.EnEuro)) == 8 ||
-            Mathf.Abs(myLiga.dameTipoPartido(semanaActual+1, myClub.EnCopa, myClub.EnEuro)) == 9)) {
+            Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 2 ||
+            Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 3 ||
+            Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 5 ||
+            Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 6 ||
+             Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 8 ||
+            Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 9)) {
 
   //deguello de energia
   equipoRivalEuro.Energy = equipoRivalEuro.Energy - Mathf.Abs(partido.GastoEnergiaRival * (100 - (equipoRivalEuro.LevelAtt + equipoRivalEuro.LevelDef) / 2) / 18);

@@ -1353,15 +1353,15 @@ public partial class GameControl	: MonoBehaviour
 			int levelRival = Mathf.Abs((equipoRival.LevelAtt+equipoRival.LevelDef)/2);
 
 			// For European types the displayed level is taken from equipoRivalEuro instead. This
-			// check looks at the week after semanaActual.
+			// check looks at semanaActual, the week about to be played.
 			if(myClub.EnEuro)
 			{
-				if(Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual+1,myClub.EnCopa,myClub.EnEuro))==2 
-						|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual+1,myClub.EnCopa,myClub.EnEuro))==3
-						|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual+1,myClub.EnCopa,myClub.EnEuro))==5 
-						|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual+1,myClub.EnCopa,myClub.EnEuro))==6
-						|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual+1,myClub.EnCopa,myClub.EnEuro))==8 
-						|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual+1,myClub.EnCopa,myClub.EnEuro))==9)
+				if(Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual,myClub.EnCopa,myClub.EnEuro))==2 
+						|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual,myClub.EnCopa,myClub.EnEuro))==3
+						|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual,myClub.EnCopa,myClub.EnEuro))==5 
+						|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual,myClub.EnCopa,myClub.EnEuro))==6
+						|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual,myClub.EnCopa,myClub.EnEuro))==8 
+						|| Mathf.Abs(this.myLiga.dameTipoPartido(this.semanaActual,myClub.EnCopa,myClub.EnEuro))==9)
 				{
 					levelRival = Mathf.Abs((equipoRivalEuro.LevelAtt+equipoRivalEuro.LevelDef)/2);
 				}

@@ -191,4 +191,27 @@ public class MatchTests : GameTest
         StartMatch();
         Assert.True(Match.Prorroga);
     }
+
+    [Fact]
+    public void AEuropeanMatchBeforeALeagueWeekShowsAndTiresTheEuropeanRival()
+    {
+        InEurope(2);
+        Game.myClub.EnEuro = true;
+        SetState("semanaActual", 10);
+        SetState("semanaEuro", 0);
+        // A rival whose mean level is under 83 loses energy each minute.
+        Game.equiposEuro[0] = Enumerable.Range(0, 20).First(i => new EquiposEuropa(i).LevelAtt + new EquiposEuropa(i).LevelDef < 166);
+        Open(0);
+        Assert.Contains("Champions", Text("TextScrollLateral"));
+        host.Click("GameControl.clickGo");
+        host.Click("GameControl.clickNo");
+        string preMatch = Text("TextTeamLevelRival");
+        host.Click("GameControl.clickGo");
+        EquiposEuropa rival = Game.equipoRivalEuro;
+        Assert.Equal(((rival.LevelAtt + rival.LevelDef) / 2).ToString(), preMatch);
+        Assert.Equal(preMatch, Text("TextTeamLevel3Rival"));
+        int energy = rival.Energy;
+        host.Click("GameControl.clickGo");
+        Assert.True(rival.Energy < energy);
+    }
 }
