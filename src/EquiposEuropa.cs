@@ -124,8 +124,7 @@ public class EquiposEuropa: System.IEquatable<EquiposEuropa>, System.IComparable
 				color1 = new Color32(255, 63, 63, 255);
 				color2 = new Color32(255, 63, 63, 255);
 				color3 = new Color32(255, 255, 255, 255);
-                // This case sets no enPrimera, so it keeps the field default of false.
-                estadioTam = 3; levelDef = 82; levelAtt = 81; strategyWinning = 0; strategyDefeat = 0; strategyLossing = 3; deffAtt = 0; estilo = 0; break;
+                estadioTam = 3; levelDef = 82; levelAtt = 81; strategyWinning = 0; strategyDefeat = 0; strategyLossing = 3; deffAtt = 0; enPrimera = true; estilo = 0; break;
 			case 15:
 				nombre = "MAR";
 				color1 = new Color32(255, 255, 255, 255);

@@ -400,8 +400,8 @@ if (partido.EstadoPartido==2){
 myClub.VariacionLevelEURO =myClub.VariacionLevelEURO -1 -Mathf.Abs(myClub.Level*myClub.NumPlayers/500);
    if (myClub.Level>80) {myClub.VariacionLevelEURO =myClub.VariacionLevelEURO -1-Mathf.Abs(myClub.Level*myClub.NumPlayers/450);}
     // Low cash after this match lowers the sacking score by one, or by two under 5.
-    if (myClub.LevelEURO-myClub.VariacionLevelEURO<15) {sumatorioPosicionDespido=sumatorioPosicionDespido-1;}
-    if (myClub.LevelEURO-myClub.VariacionLevelEURO<5) {sumatorioPosicionDespido=sumatorioPosicionDespido-1;}
+    if (myClub.LevelEURO+myClub.VariacionLevelEURO<15) {sumatorioPosicionDespido=sumatorioPosicionDespido-1;}
+    if (myClub.LevelEURO+myClub.VariacionLevelEURO<5) {sumatorioPosicionDespido=sumatorioPosicionDespido-1;}
 if (Mathf.Abs(myLiga.dameTipoPartido(semanaActual,myClub.EnCopa,myClub.EnEuro))==10) { // LIGA
     if (partido.Goles>partido.GolesMachine) {
       myLiga.actualizaClasificaciones(1,partido.Goles-partido.GolesMachine,equipoRival.Indice,semanaLiga);
@@ -609,13 +609,13 @@ if (clubLevel >= 1) {
   // fixtures.
   if (semanaActual >= semanas) {finalTemporada = true;
     if (semanaCopa==9 && myClub.EnCopa) {clubLevel=1;equiposEuro= new int[13];}
-    if (myLiga.PosicionUsuario <= 4) {clubLevel = 2; // equipo avanza a Champions DIRECTO (en Europa pasa de Liguilla)
+    if (myLiga.PosicionUsuario < 4) {clubLevel = 2; // equipo avanza a Champions DIRECTO (en Europa pasa de Liguilla)
       myClub.VariacionLevelEURO = myClub.VariacionLevelEURO + 2;}
       if (myLiga.PosicionUsuario == 0) {
         myClub.VariacionLevelEURO = myClub.VariacionLevelEURO + 2;}
         // Positions 0 to 6 earn a cash bonus that shrinks with rank: 1st gets 7, 7th gets 1.
         if (myLiga.PosicionUsuario <7 ) {equiposEuro= new int[13];myClub.VariacionLevelEURO = myClub.VariacionLevelEURO + (7-myLiga.PosicionUsuario);}
-        if (myLiga.PosicionUsuario >4 && myLiga.PosicionUsuario <= 6) {clubLevel = 1; // equipo avanza a Liguilla Europa
+        if (myLiga.PosicionUsuario >=4 && myLiga.PosicionUsuario <= 6) {clubLevel = 1; // equipo avanza a Liguilla Europa
            // sin bonus a aficion
         }
       }

@@ -488,8 +488,8 @@ public partial class GameControl : MonoBehaviour {
 		int iPlayerSellRan = UnityEngine.Random.Range (0, myClub.NumPlayers);
 		jugadorPosibleVenta = myClub.dameJugador (iPlayerSellRan);
 		// This loop redraws random squad members until one plays a position that still keeps its
-		// minimum after the sale (2 goalkeepers, 7 defenders, 7 midfielders, 4 forwards). If no
-		// player qualifies, iAux stays 0 and the loop never ends.
+		// minimum after the sale (2 goalkeepers, 7 defenders, 7 midfielders, 4 forwards). The offer
+		// needs more than 18 players, and at most 16 can fall short of those, so one qualifies.
 		while (!enc) {
 			for (int i = 0; i < iAux; i++) {
 				if (jugadorPosibleVenta.Pos == tPosPermitidas [i]) {

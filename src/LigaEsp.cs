@@ -446,9 +446,8 @@ public class LigaEsp
 
 
 
-        // Every club still unscored draws. Starting at 1 skips slot 0, which the checks would
-        // exclude anyway if it holds the user or the rival.
-        for (i = 1; i < 20; i++)
+        // Every club still unscored draws.
+        for (i = 0; i < 20; i++)
         {
             if (clasificacion[i].Indice != indexRival && clasificacion[i].Indice != -1 && clasificacion[i].Puntuado == false)
             {

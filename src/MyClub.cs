@@ -146,7 +146,7 @@ public class MyClub
 
 		//ponemos los defensas
 		for(int i = 3; i<9; i++){
-			jugadores.Add(new Jugador(66,cambio,1,27+UnityEngine.Random.Range(-10,11),estadioTipo,false,levelEuro));
+			jugadores.Add(new Jugador(66+ran,cambio,1,27+UnityEngine.Random.Range(-10,11),estadioTipo,false,levelEuro));
 			mediaJugador += jugadores[i].LevelMedia;
 			if((i % 2) ==0)
 				ran = -ran;
@@ -158,7 +158,7 @@ public class MyClub
 
 		//ponemos los mediocentros
 		for(int i = 9; i<15; i++){
-			jugadores.Add(new Jugador(66,cambio,2,27+UnityEngine.Random.Range(-10,11),estadioTipo,false,levelEuro));
+			jugadores.Add(new Jugador(66+ran,cambio,2,27+UnityEngine.Random.Range(-10,11),estadioTipo,false,levelEuro));
 			mediaJugador += jugadores[i].LevelMedia;
 			if((i % 2) ==0)
 				ran = -ran;
@@ -170,7 +170,7 @@ public class MyClub
 
 		//ponemos los atacantes
 		for(int i = 15; i<20; i++){
-			jugadores.Add(new Jugador(66,cambio,3,27+UnityEngine.Random.Range(-10,11),estadioTipo,false,levelEuro));
+			jugadores.Add(new Jugador(66+ran,cambio,3,27+UnityEngine.Random.Range(-10,11),estadioTipo,false,levelEuro));
 			mediaJugador += jugadores[i].LevelMedia;
 			if((i % 2) ==0)
 				ran = -ran;
@@ -490,9 +490,7 @@ public class MyClub
 			cont = 0;
 			//si no region mas a un jugador con mas aguante ponemos el que mas aguante tenga pero no este expulsado o lesionado
 			if(!encontradoJugador){
-				// This search has no bound on cont. If no bench player is available, it runs past
-				// the list and throws ArgumentOutOfRangeException.
-				while(!encontradoJugador){
+				while(!encontradoJugador && cont < numplayers){
 					if(!jugadores[cont].Jugando && jugadores[cont].Expulsado == 0 && jugadores[cont].Lesionado == 0){
 						jugadores[cont].Jugando = true;
 						encontradoJugador = true;
@@ -514,8 +512,8 @@ public class MyClub
 					encontradoJugador = true;
 				}
 			}
-			// If no candidate scored above 0, index 0 is marked as playing whatever its state.
-			jugadores[indiceAux].Jugando = true;
+			if(encontradoJugador)
+				jugadores[indiceAux].Jugando = true;
 			cont = 0;
 		}
 		//cambiando por ataque
@@ -531,7 +529,8 @@ public class MyClub
 					encontradoJugador = true;
 				}
 			}
-			jugadores[indiceAux].Jugando = true;
+			if(encontradoJugador)
+				jugadores[indiceAux].Jugando = true;
 			cont = 0;
 		}
 		//cambiando por valores de jugadores jovenes y buenos
@@ -547,10 +546,12 @@ public class MyClub
 					encontradoJugador = true;
 				}
 			}
-			jugadores[indiceAux].Jugando = true;
+			if(encontradoJugador)
+				jugadores[indiceAux].Jugando = true;
 			cont = 0;
 		}
-		encontradoJugador = false;
+		// With nobody brought on, only the injured go off.
+		encontradoJugador = !encontradoJugador;
 		
 		//Los que estan lesionados los sacamos de en medio
 		for(int i = 0; i < numplayers; i++){
@@ -579,6 +580,7 @@ public class MyClub
 		int recEnergy = 0;
 		//Le damos una desgaste/Recup extrar nsegun de jugir o no
 		for(int i=0;i<NumPlayers; i++){
+			recEnergy = 0;
 			//comrpobamodo primero si estan lesionado o sancionados
 			if(jugadores[i].Lesionado == 0){
 				//comprobamos si ha jugado o no el ultimo partido
@@ -673,8 +675,8 @@ public class MyClub
 				media += jugadores[i].LevelMedia;
 			}
 		}
-		// If a position has no players, cont is 0 and this throws DivideByZeroException. A sale
-		// can cause this through vendeJugador.
+		// A position with no players would divide by zero; a sale is only offered from a position
+		// that keeps at least one player (ponPosibleVenta).
 		levelGK = Mathf.RoundToInt(media/cont);
 		cont = 0;
 		media = 0;
@@ -781,6 +783,7 @@ public class MyClub
 
 		//Para cada jugador
 		for(int i=0; i<numplayers;i++){
+			dificultadProgreso = 0;
 			//$ el minimo es 0 o por defecto
 			if(jugadores[i].LevelPromise < 0)
 				jugadores[i].LevelPromise = 0;

@@ -300,17 +300,15 @@ public class Partido {
                 limiteInf = (int)Mathf.Round(limiteInf - ((levelAtt * 3) + (levelDef / 3)));
                 limiteSup = limiteSup + 300;
             }
-            // These two checks read the rival's own values even when esEuropa is set, unlike the
-            // ones above.
-            if (rival.DeffAtt < -1)
+            if (deffAtt < -1)
             {
                 limiteSup = (int)Mathf.Round(limiteSup - ((levelAtt) + (levelDef * 4 / 3)));
                 limiteInf = limiteInf + 300;
             }
-            if (rival.DeffAtt == 0)
+            if (deffAtt == 0)
             {
-                limiteSup = limiteSup - (rival.LevelDef * 2);
-                limiteInf = limiteInf - (rival.LevelAtt * 2);
+                limiteSup = limiteSup - (levelDef * 2);
+                limiteInf = limiteInf - (levelAtt * 2);
             }
             if (strategyDefeat == 1)
                 limiteSup = (int)Mathf.Round(limiteSup - 150);
@@ -455,7 +453,7 @@ public class Partido {
                     }
                     else
                         resultado += " DOBLE CAMBIO PARA " + nombreRival + "\n";
-                    EnergyMachine = EnergyMachine + UnityEngine.Random.Range(levelDef - 15, levelAtt + 15) * 2;
+                    energy = energy + UnityEngine.Random.Range(levelDef - 15, levelAtt + 15) * 2;
 
                 }
                 else
@@ -466,7 +464,7 @@ public class Partido {
                     }
                     else
                         resultado += " CAMBIO EN EL " + nombreRival + "\n";
-                    EnergyMachine = EnergyMachine + UnityEngine.Random.Range(levelDef - 15, levelAtt + 15);
+                    energy = energy + UnityEngine.Random.Range(levelDef - 15, levelAtt + 15);
                 }
 
             }
@@ -519,10 +517,14 @@ public class Partido {
                         else if (golesMachine == golesIda) {
                             estadoPartido = 5;
                             resultado += " PENALTYS\n";
-                            // Penalty shootout: the rival scores 2..7 and the player 0..1, added to
-                            // the level score so the totals name the winner.
+                            // Penalty shootout: each side scores 2..7, then sudden death while level,
+                            // added to the level score so the totals name the winner.
                             golesMachine = golesMachine + UnityEngine.Random.Range(2, 8);
-                            goles = goles + UnityEngine.Random.Range(0, 2);
+                            goles = goles + UnityEngine.Random.Range(2, 8);
+                            while ((goles + golesIda) == (golesMachine + golesIdaMachine)) {
+                                golesMachine = golesMachine + UnityEngine.Random.Range(0, 2);
+                                goles = goles + UnityEngine.Random.Range(0, 2);
+                            }
                         }
                     } else {
                         if (goles < golesIdaMachine) {
@@ -547,7 +549,11 @@ public class Partido {
                             estadoPartido = 5;
                             resultado += " PENALTYS\n";
                             golesMachine = golesMachine + UnityEngine.Random.Range(2, 8);
-                            goles = goles + UnityEngine.Random.Range(0, 2);
+                            goles = goles + UnityEngine.Random.Range(2, 8);
+                            while ((goles + golesIda) == (golesMachine + golesIdaMachine)) {
+                                golesMachine = golesMachine + UnityEngine.Random.Range(0, 2);
+                                goles = goles + UnityEngine.Random.Range(0, 2);
+                            }
                         }
                     }
                 }
@@ -685,7 +691,9 @@ public class Partido {
             resultado += piensaTacticaMaquina(nivelM, levelAtt, levelDef, deffAtt, energy, myClub.teamName, nombreRival);
 
         }
+		// The rival keeps the energy a substitution restored.
 		energyMachine = energy;
+		if (esEuropa) rivalEu.Energy = energy; else rival.Energy = energy;
         return resultado;
     }
 

@@ -70,4 +70,22 @@ public class LeagueTests : GameTest
                 || (rows[i - 1].Puntos == rows[i].Puntos && rows[i - 1].DiffGoles >= rows[i].DiffGoles));
         }
     }
+
+    [Fact]
+    public void EveryOtherClubWinsDrawsOrLosesEachRound()
+    {
+        int[] liga = new Equipos(0).creaLiga(-1);
+        LigaEsp tabla = new LigaEsp(0, liga);
+        for (int round = 0; round < 38; round++)
+        {
+            Dictionary<int, int[]> before = tabla.Clasificacion.ToDictionary(e => e.Indice, e => new[] { e.Puntos, e.DiffGoles });
+            tabla.actualizaClasificaciones(0, 0, liga[round], round);
+            foreach (Equipos e in tabla.Clasificacion.Where(e => e.Indice != -1 && e.Indice != liga[round]))
+            {
+                int puntos = e.Puntos - before[e.Indice][0];
+                int diff = e.DiffGoles - before[e.Indice][1];
+                Assert.True((puntos == 3 && diff > 0) || (puntos == 1 && diff == 0) || (puntos == 0 && diff < 0));
+            }
+        }
+    }
 }

@@ -111,7 +111,7 @@ public class MatchTests : GameTest
             // Goles and GolesMachine now hold the aggregate.
             Assert.NotEqual(Match.Goles, Match.GolesMachine);
             Assert.Equal(Match.Goles > Match.GolesMachine, Game.myClub.EnCopa);
-            if (shown.Contains("WINS, MORE GOALS AS VISITOR") || shown.Contains("PENALTYS"))
+            if (shown.Contains("WINS, MORE GOALS AS VISITOR"))
             {
                 Assert.False(Game.myClub.EnCopa);
             }
@@ -127,15 +127,30 @@ public class MatchTests : GameTest
         Assert.Equal(2, seen.Count);
     }
 
-    [Fact]
-    public void ExtraTimeWithAGoalEndsAt120()
+    /// <summary>A new club with its best eleven on the pitch.</summary>
+    static MyClub ClubOnThePitch()
     {
         MyClub club = new MyClub(2, 3, 1, 1, "ABC", 1, true, false);
         club.ponlosJugando(0);
+        return club;
+    }
+
+    /// <summary>A home return leg after a 1-1 first leg, in extra time at the given minute and score.</summary>
+    static Partido ExtraTime(int minuto, int goles, int golesMachine)
+    {
         Partido partido = new Partido(true, true, true, 0, 0, 0, 1, 1);
         partido.EstadoPartido = 3;
-        partido.Minuto = 95;
-        partido.Goles = 3;
+        partido.Minuto = minuto;
+        partido.Goles = goles;
+        partido.GolesMachine = golesMachine;
+        return partido;
+    }
+
+    [Fact]
+    public void ExtraTimeWithAGoalEndsAt120()
+    {
+        MyClub club = ClubOnThePitch();
+        Partido partido = ExtraTime(95, 3, 0);
         string shown = string.Empty;
         // Each step of extra time is at least 13 minutes, so three steps pass 120.
         for (int i = 0; i < 3 && partido.EstadoPartido != 5; i++)
@@ -213,5 +228,56 @@ public class MatchTests : GameTest
         int energy = rival.Energy;
         host.Click("GameControl.clickGo");
         Assert.True(rival.Energy < energy);
+    }
+
+    [Fact]
+    public void APenaltyShootoutCanGoEitherWay()
+    {
+        HashSet<bool> won = new HashSet<bool>();
+        for (int seed = 1; seed <= 40 && won.Count < 2; seed++)
+        {
+            UnityEngine.Random.InitState(seed);
+            MyClub club = ClubOnThePitch();
+            // 1-1 at home after 1-1 away: level on aggregate and on away goals.
+            Partido partido = ExtraTime(118, 1, 1);
+            if (!partido.avanza(club, new Equipos(5), new EquiposEuropa(0), false).Contains("PENALTYS")) continue;
+            Assert.NotEqual(partido.Goles, partido.GolesMachine);
+            won.Add(partido.Goles > partido.GolesMachine);
+        }
+        Assert.Equal(2, won.Count);
+    }
+
+    [Fact]
+    public void ARivalSubstitutionRestoresTheRivalsEnergy()
+    {
+        MyClub club = ClubOnThePitch();
+        Equipos rival = new Equipos(5);
+        rival.Energy = 100;
+        Partido partido = new Partido(true, false, false, 0, 0, 0);
+        partido.EstadoPartido = 1;
+        partido.Minuto = 50;
+        string shown = string.Empty;
+        while (!shown.Contains("CHANGE FOR") && partido.Minuto < 92)
+        {
+            shown = partido.avanza(club, rival, new EquiposEuropa(0), false);
+        }
+        Assert.Contains("CHANGE FOR", shown);
+        Assert.True(rival.Energy > 100);
+    }
+
+    [Fact]
+    public void AEuropeanMatchIsPlayedAgainstTheEuropeanRivalAlone()
+    {
+        int[] Limits(int domesticDeffAtt)
+        {
+            UnityEngine.Random.InitState(3);
+            MyClub club = ClubOnThePitch();
+            Equipos domestic = new Equipos(5);
+            domestic.DeffAtt = domesticDeffAtt;
+            Partido partido = new Partido(true, false, false, 0, 0, 0);
+            partido.avanza(club, domestic, new EquiposEuropa(0), true);
+            return new[] { partido.LimiteInf, partido.LimiteSup };
+        }
+        Assert.Equal(Limits(0), Limits(-2));
     }
 }

@@ -70,4 +70,43 @@ public class SquadTests : GameTest
         Assert.True(best.calculaPorcentajeVenta(club.Level, 40) > worst.calculaPorcentajeVenta(club.Level, 40));
         Assert.True(worst.calculaPorcentajeVenta(club.Level, 40) > 0);
     }
+
+    [Fact]
+    public void ASubstitutionWithNoFitBenchPlayerKeepsTheEleven()
+    {
+        MyClub club = new MyClub(2, 3, 1, 1, "ABC", 0, true, false);
+        club.ponlosJugando(0);
+        List<Jugador> eleven = Players(club).Where(j => j.Jugando).ToList();
+        Players(club).Where(j => !j.Jugando).ToList().ForEach(j => j.Expulsado = 1);
+
+        club.cambioJugando(0);
+        Assert.Equal(eleven, Players(club).Where(j => j.Jugando));
+    }
+
+    [Fact]
+    public void AfterALeagueMatchOnlyThoseWhoRestedGetTheRestBonus()
+    {
+        MyClub club = new MyClub(2, 3, 1, 1, "ABC", 0, true, false);
+        List<Jugador> players = Players(club);
+        for (int i = 0; i < players.Count; i++)
+        {
+            players[i].Jugando = i % 2 == 1;
+            players[i].ActualEnergy = 0;
+        }
+        club.recuperaEnergySemanalLesionadosExpulsados(true);
+        Assert.All(players, j => Assert.Equal(70 + (j.Jugando ? 0 : 60) + (45 - j.Years) + j.LevelResistance * 4, j.ActualEnergy));
+    }
+
+    [Fact]
+    public void EachPlayersImprovementRestsOnHisOwnAgeAndPromise()
+    {
+        MyClub club = new MyClub(2, 3, 1, 1, "ABC", 0, true, false);
+        club.StaffManager = 70;
+        List<Jugador> players = Players(club);
+        // At 30 with promise 45 a player scores 3, halved to 1: Random.Range(0, 1) adds nothing.
+        players.ForEach(j => { j.Years = 30; j.LevelPromise = 45; });
+        int[] before = players.SelectMany(j => new[] { j.LevelAtt, j.LevelDeff, j.LevelResistance }).ToArray();
+        club.mejoraPlayers();
+        Assert.Equal(before, players.SelectMany(j => new[] { j.LevelAtt, j.LevelDeff, j.LevelResistance }));
+    }
 }
