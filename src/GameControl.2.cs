@@ -496,8 +496,8 @@ if (Mathf.Abs(myLiga.dameTipoPartido(semanaActual,myClub.EnCopa,myClub.EnEuro))=
     if (clubLevel == 0) { myClub.LevelCopa = semanaCopa * 11;}
     if (clubLevel >= 1) {
       if (myClub.EnCopa && semanaEuro < 6) {myClub.LevelCopa = (semanaCopa + semanaEuro) * 7;}
-      // The float cast truncates: 11 weeks * 4.5 = 49.5 gives 49.
-      if (myClub.EnCopa && semanaEuro >= 6) { myClub.LevelCopa = (int)Mathf.Abs(((float)(semanaCopa + semanaEuro) * 4.5f)); }
+      // The int cast truncates: 11 weeks * 4.5 = 49.5 gives 49.
+      if (myClub.EnCopa && semanaEuro >= 6) { myClub.LevelCopa = (int)Mathf.Abs((semanaCopa + semanaEuro) * 4.5f); }
     }
 }
 
@@ -600,7 +600,7 @@ if (Mathf.Abs(myLiga.dameTipoPartido(semanaActual,myClub.EnCopa,myClub.EnEuro))=
 if (clubLevel >= 1) {
   if (myClub.EnCopa && semanaEuro < 6) {myClub.LevelCopa = (semanaCopa + semanaEuro) * 7;}
   if (myClub.EnCopa && semanaEuro >= 6) { 
-    myClub.LevelCopa = (int)Mathf.Abs(((float)(semanaCopa + semanaEuro) * 4.5f)); }}
+    myClub.LevelCopa = (int)Mathf.Abs((semanaCopa + semanaEuro) * 4.5f); }}
   }
 
 // CONTINUA PARTIDOS SEGUN EL CALENDARIO

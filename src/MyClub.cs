@@ -858,7 +858,7 @@ public class MyClub
 		// A negative index is not caught and throws. An index at or beyond numplayers returns
 		// null.
 		if(index < numplayers)
-		return (Jugador)jugadores[index];
+		return jugadores[index];
 		else
 			return null;
 	}
@@ -875,7 +875,7 @@ public class MyClub
 				att = jugadores[i].LevelDeff;
 			}
 		}
-		return (Jugador)jugadores[num];
+		return jugadores[num];
 	}
 	
 	//Funcion para sacar el jugador con mas att
@@ -888,7 +888,7 @@ public class MyClub
 				def = jugadores[i].LevelAtt;
 			}
 		}
-		return (Jugador)jugadores[num];
+		return jugadores[num];
 	}
 	
 	/// <summary>

@@ -368,12 +368,12 @@ public partial class GameControl : MonoBehaviour
 			// so the next start begins from scratch.
 			PlayerPrefs.SetInt ("partidaEmpezada", 0);
 			PlayerPrefs.SetInt ("LevelBasicoClub", 0);
-			PlayerPrefs.SetInt ("Color1", (int)2);
-			PlayerPrefs.SetInt ("Color2", (int)3);
-			PlayerPrefs.SetInt ("Color3", (int)1);
-			PlayerPrefs.SetInt ("EstiloCamiseta", (int)1);
+			PlayerPrefs.SetInt ("Color1", 2);
+			PlayerPrefs.SetInt ("Color2", 3);
+			PlayerPrefs.SetInt ("Color3", 1);
+			PlayerPrefs.SetInt ("EstiloCamiseta", 1);
 			PlayerPrefs.SetString ("NombreTeam", "NEW");
-			PlayerPrefs.SetInt("EstadioTipo", (int)0);
+			PlayerPrefs.SetInt("EstadioTipo", 0);
 			PlayerPrefs.SetInt("indexTeam", -1);
 		}
 
