@@ -42,12 +42,7 @@ newLiga = new Equipos(indexTeam);
 }
 
 
-equiposCopa = new int[9];
-
 Debug.Log ("LLamamos a construtor de MyTeam con name: "+myClub.teamName);
-equipos = new int[38];
-
-
 equipos = newLiga.creaLiga(indexTeam);
 
 equiposCopa = newLiga.creaCopa(indexTeam);
@@ -116,7 +111,6 @@ if (finalTemporada)
         // old contents.
         if (clubLevel > 0) {
           EquiposEuropa newEuropa = new EquiposEuropa(0);
-          equiposEuro = new int[13];
           equiposEuro = newEuropa.creaEuropa(clubLevel);
           sourceSound.PlayOneShot(sonidoDinero,1.0f);
         }
@@ -177,10 +171,9 @@ if (myClub.NumPlayers>18 && Random.Range(0,2)==0){almacenNotice[almacenNoticias]
 
 
 if (almacenNoticias>0){
-int whichNotice =0;
 // Picks uniformly among only the offers collected this week; slots beyond almacenNoticias are
 // ignored.
-whichNotice= almacenNotice[Random.Range(0,almacenNoticias)];
+int whichNotice= almacenNotice[Random.Range(0,almacenNoticias)];
    // Offer code n opens window n+4, so the order of the candidates above must match the window
    // numbering.
    switch (whichNotice){

@@ -842,8 +842,7 @@ public partial class GameControl : MonoBehaviour
         }
         if (nomImagen == "ImageRectangleEnergy2")
         {
-            int[] levelYenergy = new int[2];
-            levelYenergy = myClub.dameLevel11Best(cambiosPreMatch, 0, 0);
+            int[] levelYenergy = myClub.dameLevel11Best(cambiosPreMatch, 0, 0);
             valorNivelTitulares = levelYenergy[0];
             valorEnergyTitulares = levelYenergy[1];
         }
@@ -861,8 +860,7 @@ public partial class GameControl : MonoBehaviour
                 }
             }
             
-            int[] levelYenergy = new int[2];
-            levelYenergy = myClub.dameLevel11BestJugando(cambiosPreMatch);
+            int[] levelYenergy = myClub.dameLevel11BestJugando(cambiosPreMatch);
             valorNivelTitulares = levelYenergy[0];
             valorEnergyTitulares = levelYenergy[1];
         }

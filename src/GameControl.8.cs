@@ -226,11 +226,7 @@ public partial class GameControl : MonoBehaviour {
 		// The table always has 20 teams. Each one is rebuilt from its saved index and then gets
 		// its points and goal difference; -1 and -777 mark a team with no saved value.
 		for(int i = 0;i<20;i++){
-			// This first object and the Indice written on it are replaced on the next line; only
-			// the object built from the saved index reaches the table.
-			Equipos equipoTemp = new Equipos(0);
-			equipoTemp.Indice = PlayerPrefs.GetInt(i+"indiceTeam",0);
-				equipoTemp = new Equipos(PlayerPrefs.GetInt(i+"indiceTeam",0));
+				Equipos equipoTemp = new Equipos(PlayerPrefs.GetInt(i+"indiceTeam",0));
 				equipoTemp.Puntos = PlayerPrefs.GetInt(i+"puntosTeam",-1);
 				equipoTemp.DiffGoles = PlayerPrefs.GetInt(i+"diffGolesTeam",-777);
 			myLiga.cargaEquiposEnClasificacion(equipoTemp, i);

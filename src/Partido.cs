@@ -122,8 +122,7 @@ public class Partido {
 		int gastoTotalEnergiaMaq=0;
 		// Index 0 is the level of the best eleven, 1 its total energy, 2 its defence picture and 3
 		// its attack picture.
-		int[] mejorOnceTeamArray=new int[4] ;
-		mejorOnceTeamArray = myClub.dameLevel11BestJugando(cambiosPreMatch);
+		int[] mejorOnceTeamArray = myClub.dameLevel11BestJugando(cambiosPreMatch);
 		int nivelM=mejorOnceTeamArray[0];
 		// Net tactical pressure from both sides. Positive values give longer steps and can trigger
 		// the boring-game message.
@@ -216,7 +215,6 @@ public class Partido {
         {
             limiteInf = -2250;
             limiteSup = 2250;
-            mejorOnceTeamArray = new int[4];
             mejorOnceTeamArray = myClub.dameLevel11BestJugando(cambiosPreMatch);
             int energyTotal = mejorOnceTeamArray[1];
             int PictureDefenseT = mejorOnceTeamArray[2];
