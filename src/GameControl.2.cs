@@ -346,9 +346,9 @@ if (partido.EstadoPartido==2){
   // EstadoPartido 2 is the final whistle; everything in this block runs once per match.
   jugandoPartido=2;
 
-  bool esLIGA=false;
+  bool esLiga=false;
   if (Mathf.Abs(myLiga.dameTipoPartido(semanaActual,myClub.EnCopa,myClub.EnEuro))==10) {
-    esLIGA = true;
+    esLiga = true;
     Debug.Log ("Jugando Liga, semana liga: "+ semanaLiga+ " en semana actual "+ semanaActual);}
   if (Mathf.Abs (myLiga.dameTipoPartido (semanaActual, myClub.EnCopa, myClub.EnEuro)) == 1) {
     Debug.Log ("Jugando Copa, semana copa: "+ semanaCopa+ " en semana actual "+  semanaActual);
@@ -359,7 +359,7 @@ if (partido.EstadoPartido==2){
     Debug.Log ("IndiceRival: "+equipoRival.Indice);
   }
 
-  myClub.recuperaEnergySemanalLesionadosExpulsados(esLIGA);
+  myClub.recuperaEnergySemanalLesionadosExpulsados(esLiga);
 
   myClub.finalPartidoNadieJugando();
 

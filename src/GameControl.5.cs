@@ -484,19 +484,19 @@ public partial class GameControl : MonoBehaviour {
 			tPosPermitidas [iAux] = 3;
 			iAux++;
 		}
-		bool enc = false;
+		bool encontrado = false;
 		int iPlayerSellRan = UnityEngine.Random.Range (0, myClub.NumPlayers);
 		jugadorPosibleVenta = myClub.dameJugador (iPlayerSellRan);
 		// This loop redraws random squad members until one plays a position that still keeps its
 		// minimum after the sale (2 goalkeepers, 7 defenders, 7 midfielders, 4 forwards). The offer
 		// needs more than 18 players, and at most 16 can fall short of those, so one qualifies.
-		while (!enc) {
+		while (!encontrado) {
 			for (int i = 0; i < iAux; i++) {
 				if (jugadorPosibleVenta.Pos == tPosPermitidas [i]) {
-					enc = true;
+					encontrado = true;
 				}
 			}
-			if (!enc) {
+			if (!encontrado) {
 				iPlayerSellRan = UnityEngine.Random.Range (0, myClub.NumPlayers);
 				jugadorPosibleVenta = myClub.dameJugador (iPlayerSellRan);
 			}
@@ -661,20 +661,20 @@ public partial class GameControl : MonoBehaviour {
 		if (jugadorFichaje.Pos == 0) {
 			bmpLineas.enabled = false;
 
-			Color coloPor = new Color32 (25, 76, 12, 255);
+			Color colorPortero = new Color32 (25, 76, 12, 255);
 			if (myClub.Color1 < 5) {
-				coloPor = new Color32 (25, 76, 12, 255);			
+				colorPortero = new Color32 (25, 76, 12, 255);			
 			} 
 			if (myClub.Color1 >= 5 && myClub.Color1 < 9) {
-				coloPor = new Color32 (102, 102, 102, 255);			
+				colorPortero = new Color32 (102, 102, 102, 255);			
 			}
 			if (myClub.Color1 >= 9) {
-				coloPor = new Color32 (229, 204, 0, 255);			
+				colorPortero = new Color32 (229, 204, 0, 255);			
 			}
 
 
-			bmpPantalon.color = coloPor;
-			bmpCamiseta.color = coloPor;
+			bmpPantalon.color = colorPortero;
+			bmpCamiseta.color = colorPortero;
 		}
 
 		// Enabling first undoes a previous player's bald state, because these UI images are reused
@@ -742,9 +742,9 @@ public partial class GameControl : MonoBehaviour {
 		}
 		// Only the alpha of the dark-skin overlay changes, so GreyPiel blends it over the base
 		// face.
-		Color colOra = bmpPielNegra.color;
-		colOra.a = jugadorFichaje.GreyPiel;
-		bmpPielNegra.color = colOra;
+		Color colorPiel = bmpPielNegra.color;
+		colorPiel.a = jugadorFichaje.GreyPiel;
+		bmpPielNegra.color = colorPiel;
 
 		bmpPelo.color = jugadorFichaje.dameColorValorPelo (jugadorFichaje.ColorPelo);
 		bmpBarba.color = jugadorFichaje.dameColorValorPelo (jugadorFichaje.ColorBarba);

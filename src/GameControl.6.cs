@@ -10,7 +10,7 @@ public partial class GameControl : MonoBehaviour
     /// </summary>
     public void dibujaPlayer(Jugador jugadorFichaje, bool esNuestro)
     {
-        Image plantalon = GameObject.Find("ImagePantalonFichaje").GetComponent<Image>();
+        Image ppantalon = GameObject.Find("ImagePantalonFichaje").GetComponent<Image>();
         Image pcamiseta = GameObject.Find("ImageCamisetaFichaje").GetComponent<Image>();
         Image plineas = GameObject.Find("ImageLineasFichaje").GetComponent<Image>();
         Image piel = GameObject.Find("ImagePielFichaje").GetComponent<Image>();
@@ -21,7 +21,7 @@ public partial class GameControl : MonoBehaviour
         // leaves the previous sprite in place.
         if (esNuestro)
         {
-            plantalon.color = myClub.dameColor(3);
+            ppantalon.color = myClub.dameColor(3);
             pcamiseta.color = myClub.dameColor(1);
             plineas.color = myClub.dameColor(2);
             if (myClub.Estilo == 0)
@@ -48,12 +48,12 @@ public partial class GameControl : MonoBehaviour
         else
         {
             // Random.Range with ints excludes the upper bound, so colour indices are 1 to 12 and
-            // taux is 0 to 3, one value per stripe option.
-            plantalon.color = myClub.dameColorValor(Random.Range(1,13));
+            // estiloLineas is 0 to 3, one value per stripe option.
+            ppantalon.color = myClub.dameColorValor(Random.Range(1,13));
             pcamiseta.color = myClub.dameColorValor(Random.Range(1, 13));
             plineas.color = myClub.dameColorValor(Random.Range(1, 13));
-            int taux = Random.Range(0, 4);
-            if(taux == 0)
+            int estiloLineas = Random.Range(0, 4);
+            if(estiloLineas == 0)
             {
                 plineas.enabled = false;
             }
@@ -61,15 +61,15 @@ public partial class GameControl : MonoBehaviour
             {
                 plineas.enabled = true;
             }
-            if (taux == 1)
+            if (estiloLineas == 1)
             {
                 plineas.sprite = lineas1;
             }
-            if (taux == 2)
+            if (estiloLineas == 2)
             {
                 plineas.sprite = lineas2;
             }
-            if (taux == 3)
+            if (estiloLineas == 3)
             {
                 plineas.sprite = lineas3;
             }
@@ -95,7 +95,7 @@ public partial class GameControl : MonoBehaviour
             {
                 color = new Color32(229, 204, 0, 255);
             }
-            plantalon.color = color;
+            ppantalon.color = color;
             pcamiseta.color = color;
         }
         // The hair and beard images are reused between players, so they are re-enabled before the
@@ -177,7 +177,7 @@ public partial class GameControl : MonoBehaviour
 
         // Every layer gets the same size so the kit, skin, hair and beard stay aligned with each
         // other.
-        plantalon.rectTransform.sizeDelta = new Vector2(width, height);
+        ppantalon.rectTransform.sizeDelta = new Vector2(width, height);
         pcamiseta.rectTransform.sizeDelta = new Vector2(width, height);
         plineas.rectTransform.sizeDelta = new Vector2(width, height);
         piel.rectTransform.sizeDelta = new Vector2(width, height);
@@ -193,7 +193,7 @@ public partial class GameControl : MonoBehaviour
     /// </summary>
     public void dibujaPlayerBestDefAtt(Jugador JugadorBest, string jug)
     {
-        Image plantalon = GameObject.Find("ImagePantalon" + jug).GetComponent<Image>();
+        Image ppantalon = GameObject.Find("ImagePantalon" + jug).GetComponent<Image>();
         Image pcamiseta = GameObject.Find("ImageCamiseta" + jug).GetComponent<Image>();
         Image plineas = GameObject.Find("ImageLineas" + jug).GetComponent<Image>();
         Image piel = GameObject.Find("ImagePiel" + jug).GetComponent<Image>();
@@ -201,7 +201,7 @@ public partial class GameControl : MonoBehaviour
         Image barba = GameObject.Find("ImageBarba" + jug).GetComponent<Image>();
         Image pelo = GameObject.Find("ImagePelo" + jug).GetComponent<Image>();
 
-        plantalon.color = myClub.dameColor(3);
+        ppantalon.color = myClub.dameColor(3);
         pcamiseta.color = myClub.dameColor(1);
         plineas.color = myClub.dameColor(2);
         if (myClub.Estilo == 0)
@@ -242,7 +242,7 @@ public partial class GameControl : MonoBehaviour
             {
                 color = new Color32(229, 204, 0, 255);
             }
-            plantalon.color = color;
+            ppantalon.color = color;
             pcamiseta.color = color;
         }
         // Re-enabled before the switch because this image pair is redrawn on every scoreboard
@@ -320,7 +320,7 @@ public partial class GameControl : MonoBehaviour
         float height = ((JugadorBest.Altura * 0.01f) * 200) * 1.0f;
 
 
-        plantalon.rectTransform.sizeDelta = new Vector2(width, height);
+        ppantalon.rectTransform.sizeDelta = new Vector2(width, height);
         pcamiseta.rectTransform.sizeDelta = new Vector2(width, height);
         plineas.rectTransform.sizeDelta = new Vector2(width, height);
         piel.rectTransform.sizeDelta = new Vector2(width, height);
@@ -337,7 +337,7 @@ public partial class GameControl : MonoBehaviour
     /// </summary>
     private void dibujaRival()
     {
-        Image plantalon = GameObject.Find("ImagePantalonRival").GetComponent<Image>();
+        Image ppantalon = GameObject.Find("ImagePantalonRival").GetComponent<Image>();
         Image pcamiseta = GameObject.Find("ImageCamisetaRival").GetComponent<Image>();
         Image plineas = GameObject.Find("ImageLineasRival").GetComponent<Image>();
         if (myClub.EnEuro)
@@ -346,7 +346,7 @@ public partial class GameControl : MonoBehaviour
             // other type uses the league rival, even when the club is in Europe.
             if(Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 2 || Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 3 || Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 5 || Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 6 || Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 8 || Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 9)
             {
-                plantalon.color = equipoRivalEuro.Color3;
+                ppantalon.color = equipoRivalEuro.Color3;
                 pcamiseta.color = equipoRivalEuro.Color1;
                 plineas.color = equipoRivalEuro.Color2;
                 if (equipoRivalEuro.Estilo == 0)
@@ -372,7 +372,7 @@ public partial class GameControl : MonoBehaviour
             }
             else
             {
-                plantalon.color = equipoRival.Color3;
+                ppantalon.color = equipoRival.Color3;
                 pcamiseta.color = equipoRival.Color1;
                 plineas.color = equipoRival.Color2;
                 if (equipoRival.Estilo == 0)
@@ -399,7 +399,7 @@ public partial class GameControl : MonoBehaviour
         }
         else
         {
-            plantalon.color = equipoRival.Color3;
+            ppantalon.color = equipoRival.Color3;
             pcamiseta.color = equipoRival.Color1;
             plineas.color = equipoRival.Color2;
             if (equipoRival.Estilo == 0)
@@ -616,8 +616,8 @@ public partial class GameControl : MonoBehaviour
     /// </summary>
     public void ponAmpliarEstadio()
     {
-        Text textoActualStadiumm = GameObject.Find("TextActualStadium").GetComponent<Text>();
-        textoActualStadiumm.text = myClub.TamEstadio.ToString() + ".000";
+        Text textoActualStadium = GameObject.Find("TextActualStadium").GetComponent<Text>();
+        textoActualStadium.text = myClub.TamEstadio.ToString() + ".000";
         myClub.VariacionLevelEURO = myClub.VariacionLevelEURO - 30 - (Mathf.Abs(myClub.Level / 10));
         myClub.VariacionLevelAficion = myClub.VariacionLevelAficion + 2 + Random.Range(0, 8);
 
@@ -667,17 +667,17 @@ public partial class GameControl : MonoBehaviour
         // Integer division before Abs. For example, LevelAficion 91 in a worker city gives 2, so
         // the fans lose 12. Above 111 the difference is negative, and Abs turns it into a positive
         // penalty.
-        int taux = Mathf.Abs((111 - myClub.LevelAficion) / 10);
+        int estiloLineas = Mathf.Abs((111 - myClub.LevelAficion) / 10);
         if (myClub.EstadioTipo == 0)
         {
-            myClub.VariacionLevelAficion = myClub.VariacionLevelAficion - 10 - taux;
+            myClub.VariacionLevelAficion = myClub.VariacionLevelAficion - 10 - estiloLineas;
         }
         // A rich city is less sensitive: with LevelAficion 80, (110-80)/15 = 2, so the fans lose
         // only 7. Any EstadioTipo other than 0 or 1 changes nothing.
         if (myClub.EstadioTipo == 1)
         {
-            taux = Mathf.Abs((110 - myClub.LevelAficion) / 15);
-            myClub.VariacionLevelAficion = myClub.VariacionLevelAficion - 5 - taux;
+            estiloLineas = Mathf.Abs((110 - myClub.LevelAficion) / 15);
+            myClub.VariacionLevelAficion = myClub.VariacionLevelAficion - 5 - estiloLineas;
         }
         planteaVariacionNiveles();
     }
@@ -768,8 +768,8 @@ public partial class GameControl : MonoBehaviour
     {
         actualizaNivelyBarraEnergia("TextTeamLevel3", "ImageRectangleEnergy3");
 
-        Text remitoT = GameObject.Find("TextTeamResult").GetComponent<Text>();
-        Text remitoT2 = GameObject.Find("TextTeamResult_2").GetComponent<Text>();
+        Text textoResultado = GameObject.Find("TextTeamResult").GetComponent<Text>();
+        Text textoResultado2 = GameObject.Find("TextTeamResult_2").GetComponent<Text>();
         Text reloj = GameObject.Find("TextTime").GetComponent<Text>();
         reloj.text = partido.Minuto.ToString() + ":00";
         reloj.color = Color.black;
@@ -792,8 +792,8 @@ public partial class GameControl : MonoBehaviour
                 actualizaNombreColorTextoEquipo("TextTeamName3", "ImageColorTeam123", "ImageColorTeam223");
                 actualizaNombreColorTextoEquipoRival("TextTeamName_23", "ImageColorTeam1_23", "ImageColorTeam2_23");
             }
-            remitoT.text = partido.Goles.ToString();
-            remitoT2.text = partido.GolesMachine.ToString();
+            textoResultado.text = partido.Goles.ToString();
+            textoResultado2.text = partido.GolesMachine.ToString();
         }
         else
         {
@@ -806,18 +806,18 @@ public partial class GameControl : MonoBehaviour
             }
             actualizaNombreColorTextoEquipoRival("TextTeamName3", "ImageColorTeam123", "ImageColorTeam223");
             actualizaNombreColorTextoEquipo("TextTeamName_23", "ImageColorTeam1_23", "ImageColorTeam2_23");
-            remitoT.text = partido.GolesMachine.ToString();
-            remitoT2.text = partido.Goles.ToString();
+            textoResultado.text = partido.GolesMachine.ToString();
+            textoResultado2.text = partido.Goles.ToString();
         }
         Text textoNumeroCambios2 = GameObject.Find("TextNumberChanges2").GetComponent<Text>();
         textoNumeroCambios2.text = partido.Cambios.ToString();
 
         // The best defender and attacker are looked up again on each refresh, so substitutions are
         // shown straight away.
-        Jugador JugadorBest = myClub.dameJugadorMejorDef();
-        Jugador JugadorBest2 = myClub.dameJugadorMejorAtt();
-        dibujaPlayerBestDefAtt(JugadorBest, "1");
-        dibujaPlayerBestDefAtt(JugadorBest2, "2");
+        Jugador JugadorBestDef = myClub.dameJugadorMejorDef();
+        Jugador JugadorBestAtt = myClub.dameJugadorMejorAtt();
+        dibujaPlayerBestDefAtt(JugadorBestDef, "1");
+        dibujaPlayerBestDefAtt(JugadorBestAtt, "2");
         dibujaRival();
     }
 
@@ -848,15 +848,15 @@ public partial class GameControl : MonoBehaviour
         }
         if(nomImagen == "ImageRectangleEnergy3")
         {
-            Text textoTrefRival = GameObject.Find("TextTeamLevel3Rival").GetComponent<Text>();
+            Text textoLevelRival = GameObject.Find("TextTeamLevel3Rival").GetComponent<Text>();
             // The rival's level is the mean of its attack and defence. It is replaced below by the
             // European rival for the same match types as in dibujaRival.
-            textoTrefRival.text = Mathf.Round((equipoRival.LevelAtt + equipoRival.LevelDef) / 2).ToString();
+            textoLevelRival.text = Mathf.Round((equipoRival.LevelAtt + equipoRival.LevelDef) / 2).ToString();
             if (myClub.EnEuro)
             {
                 if(Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 2 || Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 3 || Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 5 || Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 6 || Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 8 || Mathf.Abs(myLiga.dameTipoPartido(semanaActual, myClub.EnCopa, myClub.EnEuro)) == 9)
                 {
-                    textoTrefRival.text = Mathf.Round((equipoRivalEuro.LevelAtt + equipoRivalEuro.LevelDef) / 2).ToString();
+                    textoLevelRival.text = Mathf.Round((equipoRivalEuro.LevelAtt + equipoRivalEuro.LevelDef) / 2).ToString();
                 }
             }
             

@@ -256,8 +256,8 @@ public partial class GameControl : MonoBehaviour {
 
 		// Booleans are stored as 0 or 1 because PlayerPrefs has no bool type; any value other than
 		// 1 reads as false.
-		int f2 = PlayerPrefs.GetInt("finalTemporada",0);
-		if(f2 == 1){
+		int finalGuardado = PlayerPrefs.GetInt("finalTemporada",0);
+		if(finalGuardado == 1){
 			finalTemporada = true;
 		}else{
 			finalTemporada = false;

@@ -286,22 +286,22 @@ public class LigaEsp
                         // Lower Indice values win more often. Example: Indice 2 gets roll minus 2
                         // plus 5, so it needs a roll of 8 or more before any random bonus to
                         // exceed 10.
-                        int lanzaUn3 = Random.Range(0, 50) - clasificacion[i].Indice;
+                        int tirada = Random.Range(0, 50) - clasificacion[i].Indice;
                         if (clasificacion[i].Indice <= 2)
                         {
-                            lanzaUn3 += 5;
+                            tirada += 5;
                         }
                         if (clasificacion[i].Indice <= 6 || clasificacion[i].Indice == 11)
                         {
-                            lanzaUn3 += Random.Range(0, 6);
+                            tirada += Random.Range(0, 6);
                         }
                         // Late in the season, clubs below 15 points get a catch-up bonus.
                         if (semanaLiga > 15 && clasificacion[i].Puntos < 15)
                         {
-                            lanzaUn3 += Random.Range(0, 20);
+                            tirada += Random.Range(0, 20);
                         }
 
-                        if (lanzaUn3 > 10)
+                        if (tirada > 10)
                         {
                             if (golesAdicionales > 0)
                             {
@@ -330,20 +330,20 @@ public class LigaEsp
                     {
                         // The backward pass rolls over 0 to 44 instead of 0 to 49, so its win odds
                         // are slightly lower.
-                        int lanzaUn3 = Random.Range(0, 45) - clasificacion[i].Indice;
+                        int tirada = Random.Range(0, 45) - clasificacion[i].Indice;
                         if (clasificacion[i].Indice <= 2)
                         {
-                            lanzaUn3 += 5;
+                            tirada += 5;
                         }
                         if (clasificacion[i].Indice <= 6 || clasificacion[i].Indice == 11)
                         {
-                            lanzaUn3 += Random.Range(0, 6);
+                            tirada += Random.Range(0, 6);
                         }
                         if (semanaLiga > 15 && clasificacion[i].Puntos < 15)
                         {
-                            lanzaUn3 += Random.Range(0, 20);
+                            tirada += Random.Range(0, 20);
                         }
-                        if (lanzaUn3 > 10)
+                        if (tirada > 10)
                         {
                             if (golesAdicionales > 0)
                             {
@@ -377,8 +377,8 @@ public class LigaEsp
                 {
                     if (clasificacion[i].Indice != indexRival && clasificacion[i].Indice != -1 && clasificacion[i].Puntuado == false)
                     {
-                        int lanzaUn3 = Random.Range(0, 12) + indexRival;
-                        if (lanzaUn3 > 10)
+                        int tirada = Random.Range(0, 12) + indexRival;
+                        if (tirada > 10)
                         {
                             if (golesAdicionales2 > 0)
                             {
@@ -399,8 +399,8 @@ public class LigaEsp
                 {
                     if (clasificacion[i].Indice != indexRival && clasificacion[i].Indice != -1 && clasificacion[i].Puntuado == false)
                     {
-                        int lanzaUn3 = Random.Range(0, 12) + indexRival;
-                        if (lanzaUn3 > 10)
+                        int tirada = Random.Range(0, 12) + indexRival;
+                        if (tirada > 10)
                         {
                             if (golesAdicionales2 > 0)
                             {
@@ -422,8 +422,8 @@ public class LigaEsp
             {
                 if (clasificacion[i].Indice != indexRival && clasificacion[i].Indice != -1 && clasificacion[i].Puntuado == false)
                 {
-                    int lanzaUn3 = Random.Range(0, 12) + indexRival;
-                    if (lanzaUn3 > 10)
+                    int tirada = Random.Range(0, 12) + indexRival;
+                    if (tirada > 10)
                     {
                         if (golesAdicionales2 > 0)
                         {

@@ -865,30 +865,30 @@ public class MyClub
 	
 	//Funcion para sacar el jugador con mas deff
 	public Jugador dameJugadorMejorDef(){
-		int att = 0;
-		int num= 0;
+		int mejorDef = 0;
+		int indice= 0;
 		//buscamos el primero en defensa
 		for(int i=0; i < numplayers; i++){
 			// If nobody is playing, index 0 is returned. dameJugadorMejorAtt does the same.
-			if(jugadores[i].LevelDeff> att && jugadores[i].Jugando){
-				num = i;
-				att = jugadores[i].LevelDeff;
+			if(jugadores[i].LevelDeff> mejorDef && jugadores[i].Jugando){
+				indice = i;
+				mejorDef = jugadores[i].LevelDeff;
 			}
 		}
-		return jugadores[num];
+		return jugadores[indice];
 	}
 	
 	//Funcion para sacar el jugador con mas att
 	public Jugador dameJugadorMejorAtt(){
-		int def = 0;
-		int num= 0;
+		int mejorAtt = 0;
+		int indice= 0;
 		for(int i=0; i < numplayers; i++){
-			if(jugadores[i].LevelAtt> def && jugadores[i].Jugando){
-				num = i;
-				def = jugadores[i].LevelAtt;
+			if(jugadores[i].LevelAtt> mejorAtt && jugadores[i].Jugando){
+				indice = i;
+				mejorAtt = jugadores[i].LevelAtt;
 			}
 		}
-		return jugadores[num];
+		return jugadores[indice];
 	}
 	
 	/// <summary>

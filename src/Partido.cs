@@ -10,7 +10,7 @@ using UnityEngine.UI;
 public class Partido {
 	private int minuto;
     private bool local;
-    private bool devisivo;
+    private bool decisivo;
     private bool amarilla;
     private bool roja;
     private bool prorroga;
@@ -47,7 +47,7 @@ public class Partido {
     public Partido(bool loc, bool decisiv, bool prorro,int nivelTit,int energyTit,int cambiosPreM){
 		minuto = 0;
 		local = loc;
-		devisivo = decisiv;
+		decisivo = decisiv;
 		goles = 0;
 		golesMachine = 0;
 		energyMachine = 1000;
@@ -73,7 +73,7 @@ public class Partido {
     public Partido(bool loc, bool decisiv, bool prorro, int nivelTit, int energyTit, int cambiosPreM, int golesI, int golesIMac) {
         minuto = 0;
         local = loc;
-        devisivo = decisiv;
+        decisivo = decisiv;
         goles = 0;
         golesMachine = 0;
         energyMachine = 1000;
@@ -120,8 +120,8 @@ public class Partido {
 		amarilla = false;
 		roja = false;
 		int gastoTotalEnergiaMaq=0;
-		// Index 0 is the level of the best eleven, 1 its total energy, 2 its defence picture and 3
-		// its attack picture.
+		// Index 0 is the level of the best eleven, 1 its total energy, 2 its mean defence and 3 its
+		// mean attack.
 		int[] mejorOnceTeamArray = myClub.dameLevel11BestJugando(cambiosPreMatch);
 		int nivelM=mejorOnceTeamArray[0];
 		// Net tactical pressure from both sides. Positive values give longer steps and can trigger
@@ -217,8 +217,8 @@ public class Partido {
             limiteSup = 2250;
             mejorOnceTeamArray = myClub.dameLevel11BestJugando(cambiosPreMatch);
             int energyTotal = mejorOnceTeamArray[1];
-            int PictureDefenseT = mejorOnceTeamArray[2];
-            int PictureAttackT = mejorOnceTeamArray[3];
+            int mediaDefensa = mejorOnceTeamArray[2];
+            int mediaAtaque = mejorOnceTeamArray[3];
             // Below 250 total energy the player's attacking ceiling shrinks and rival chances
             // grow. Below 50 the team's age and red cards weigh on it directly.
             if (energyTotal < 250)
@@ -250,30 +250,30 @@ public class Partido {
             //Tacticas
             if (myClub.DeffAtt > 0)
             {
-                limiteSup = (int)Mathf.Round(limiteSup + ((PictureAttackT * 3) + (PictureDefenseT / 2)));
+                limiteSup = (int)Mathf.Round(limiteSup + ((mediaAtaque * 3) + (mediaDefensa / 2)));
 
             }
             if (myClub.DeffAtt < 0)
             {
-                limiteInf = (int)Mathf.Round(limiteInf + ((PictureAttackT) + (PictureDefenseT * 4 / 2)));
+                limiteInf = (int)Mathf.Round(limiteInf + ((mediaAtaque) + (mediaDefensa * 4 / 2)));
 
             }
             // DeffAtt 2 also meets the >0 test above, so the attacking bonus applies twice and
             // costs 300 on defence. -2 likewise stacks with the <0 case.
             if (myClub.DeffAtt > 1)
             {
-                limiteSup = (int)Mathf.Round(limiteSup + ((PictureAttackT * 3) + (PictureDefenseT / 3)));
+                limiteSup = (int)Mathf.Round(limiteSup + ((mediaAtaque * 3) + (mediaDefensa / 3)));
                 limiteInf = limiteInf - 300;
             }
             if (myClub.DeffAtt < -1)
             {
-                limiteInf = (int)Mathf.Round(limiteInf + ((PictureAttackT) + (PictureDefenseT * 4 / 3)));
+                limiteInf = (int)Mathf.Round(limiteInf + ((mediaAtaque) + (mediaDefensa * 4 / 3)));
                 limiteSup = limiteSup - 300;
             }
             if (myClub.DeffAtt == 0)
             {
-                limiteInf = limiteInf + (PictureDefenseT * 2);
-                limiteSup = limiteSup + (PictureAttackT * 2);
+                limiteInf = limiteInf + (mediaDefensa * 2);
+                limiteSup = limiteSup + (mediaAtaque * 2);
             }
             if(myClub.Strategy==1){
                 limiteInf = (int)Mathf.Round(limiteInf + 150);
@@ -422,18 +422,18 @@ public class Partido {
         //cambio maquina
         if (minuto>48-UnityEngine.Random.Range(0,8) && minuto<92 && estadoPartido!=5 )
         {
-            // The chance is 1 in randomPIE, from 1 in 5 down to 1 in 1 as the rival tires or has
+            // The chance is 1 in randomCambio, from 1 in 5 down to 1 in 1 as the rival tires or has
             // injured players. The rival also needs a change left and energy under 600.
-            int randomPIE = 5;
+            int randomCambio = 5;
             if (EnergyMachine < 400)
-                randomPIE--;
+                randomCambio--;
             if (EnergyMachine < 300)
-                randomPIE--;
+                randomCambio--;
             if (EnergyMachine < 200)
-                randomPIE--;
+                randomCambio--;
             if (LesionadosMachine > 0)
-                randomPIE--;
-            if (UnityEngine.Random.Range(0, randomPIE) == 0 && cambiosMachine > 0 && energyMachine < 600)
+                randomCambio--;
+            if (UnityEngine.Random.Range(0, randomCambio) == 0 && cambiosMachine > 0 && energyMachine < 600)
             {
                 CambiosMachine--;
                 // A substitution clears one rival injury, so further rival injuries can happen
@@ -880,9 +880,9 @@ public class Partido {
         get{return local;}
         set{local=value;}
     }
-    public bool Devisivo{
-        get{return devisivo;}
-        set{devisivo=value;}
+    public bool Decisivo{
+        get{return decisivo;}
+        set{decisivo=value;}
     }
     public bool Amarilla{
         get{return amarilla;}
