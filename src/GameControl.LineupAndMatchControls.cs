@@ -25,7 +25,7 @@ public partial class GameControl : MonoBehaviour
 				r = 1-textoTeam.color.r;
 				g = 1-textoTeam.color.g;
 				b = 1-textoTeam.color.b;
-				textoTeam.color = new Color32 ((byte)(r*255), (byte)(g*255), (byte)(b*255), (byte)255);
+				textoTeam.color = new Color32 ((byte)(r*255), (byte)(g*255), (byte)(b*255), 255);
 			} 
 		}
 		else
@@ -346,7 +346,7 @@ public partial class GameControl : MonoBehaviour
 			// counted from the start.
 			semanasEnAvisoDespido++;
 			if (semanaActual > 3) {
-				cam.backgroundColor = new Color32 ((byte)171, (byte)72, (byte)81, (byte)255);
+				cam.backgroundColor = new Color32 (171, 72, 81, 255);
 			}
 		}
 		// Before week 6, or once the position is back within the limit, the warning streak is
@@ -389,7 +389,7 @@ public partial class GameControl : MonoBehaviour
 		r1.sizeDelta = new Vector2(r1.sizeDelta.x, nivel);
 		float posY = 685+nivel/2;
 		if (myLiga.PosicionUsuario < 6-clubLevel) {
-			cam.backgroundColor = new Color32 ((byte)90, (byte)159, (byte)255, (byte)255);
+			cam.backgroundColor = new Color32 (90, 159, 255, 255);
 		}
 		// The warning text is only built while EstadoPartido is 2, and the state is then set to 0,
 		// so it shows once per match; a career loaded at Start has no match yet.
