@@ -667,17 +667,17 @@ public partial class GameControl : MonoBehaviour
         // Integer division before Abs. For example, LevelAficion 91 in a worker city gives 2, so
         // the fans lose 12. Above 111 the difference is negative, and Abs turns it into a positive
         // penalty.
-        int estiloLineas = Mathf.Abs((111 - myClub.LevelAficion) / 10);
+        int castigoAficion = Mathf.Abs((111 - myClub.LevelAficion) / 10);
         if (myClub.EstadioTipo == 0)
         {
-            myClub.VariacionLevelAficion = myClub.VariacionLevelAficion - 10 - estiloLineas;
+            myClub.VariacionLevelAficion = myClub.VariacionLevelAficion - 10 - castigoAficion;
         }
         // A rich city is less sensitive: with LevelAficion 80, (110-80)/15 = 2, so the fans lose
         // only 7. Any EstadioTipo other than 0 or 1 changes nothing.
         if (myClub.EstadioTipo == 1)
         {
-            estiloLineas = Mathf.Abs((110 - myClub.LevelAficion) / 15);
-            myClub.VariacionLevelAficion = myClub.VariacionLevelAficion - 5 - estiloLineas;
+            castigoAficion = Mathf.Abs((110 - myClub.LevelAficion) / 15);
+            myClub.VariacionLevelAficion = myClub.VariacionLevelAficion - 5 - castigoAficion;
         }
         planteaVariacionNiveles();
     }
